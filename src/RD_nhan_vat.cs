@@ -1,0 +1,80 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+public class RD_nhan_vat : MonoBehaviour {
+	public string objectName;
+	public static int i_check_think;
+	
+	public List<GameObject> allObjects = new List<GameObject>(); //array chua tat ca cac nut hinh
+	public  List<GameObject> allObjects2 = new List<GameObject>();
+	public static int rand;
+	void Start ()
+	{
+		// i_count_NV is static, so it is reset here to count only this scene's customers.
+		i_count_NV = 0;
+		foreach (GameObject obj in allObjects)
+		{
+			allObjects2.Add(obj);
+			
+		}
+		randomNhanVat ();
+	}
+	public static int  i_count_NV;
+	public static bool eat_clgt;
+	float times = 0;
+	void Update(){
+		times += Time.deltaTime;
+		if(eat_clgt){
+			times =0;
+		}
+	}
+	/// <summary>
+	/// Each call schedules ABC, so a new customer comes after 60 seconds unless eat_clgt is set
+	/// meanwhile.
+	/// </summary>
+	public  void randomNhanVat(){
+		times = 0;
+		eat_clgt = false;
+		Invoke ("ABC",60);
+		if(allObjects.Count > 0){
+			i_count_NV ++;
+			rand = UnityEngine.Random.Range (0, allObjects2.Count);
+			int intime = allObjects.IndexOf (allObjects2[rand]);
+			allObjects2.RemoveAt (rand);
+			rand = intime;
+			foreach (Transform child in allObjects [rand].transform.parent) {
+				child.gameObject.SetActive (false);
+			}
+			allObjects[rand].SetActive(true);
+			objectName = allObjects[rand].name;
+			i_check_think = rand;
+		}
+		// From the fourth customer on, each call also schedules a return to Select after 60
+		// seconds.
+		if(i_count_NV >=4){
+			Invoke ("ADF",60);
+		}
+	}
+	private bool checkExit(int num)
+	{
+		bool exists = false ;
+		return exists;
+	}
+
+	/// <summary>
+	/// times is cleared on every frame eat_clgt holds, so it reaches 59 only after a full uneaten
+	/// minute.
+	/// </summary>
+	public void ABC(){
+		if(!eat_clgt){
+		int save = (int)times; 
+		if(save >=59){
+				
+				randomNhanVat();
+			}
+		}
+	}
+	public void ADF(){
+		Application.LoadLevel("Select");
+	}
+}

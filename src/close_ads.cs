@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class close_ads : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnMouseDown()
+	{
+		GameObject WWW =  GameObject.Find("www");
+		WWW.SetActive(false);
+	}
+}
