@@ -122,7 +122,7 @@ public static class Scenes
 		Common("normal_button", "dang_nuong_thit", "thit_chin", "thit_chay", "rac_gia_vi", "do_tuong", "thung_rac",
 			"an_A", "an_B", "an_C", "an_D", "an_E", "sai_mon_an", "suong_A");
 		Customers();
-		Orders("thit_bo+lo_muoi", "mi+ca_chua", "ngo+tuong_do", "thit_xien+ca_chua", "ca+lo_tieu",
+		Orders("thit_bo+lo_muoi", "mi+ca_chua", "ngo+tuong_ot", "thit_xien+ca_chua", "ca+lo_tieu",
 			"xuch_xich+tuong_vang", "thit_heo+lo_muoi", "tom+lo_muoi", "cua+lo_tieu");
 		var marks = new[] { "vet_trang", "vet_den", "tuong_do", "tuong_vang", "tuong_tim" }.Select(m => Engine.Prefab(m).Spr()).ToArray();
 		string[] foods = { "thit_heo", "xuch_xich", "ca", "tom", "cua", "thit_xien", "thit_bo", "mi", "ngo" };
@@ -151,8 +151,8 @@ public static class Scenes
 	{
 		Common("normal_button", "thung_rac", "an_A", "an_B", "an_C", "an_D", "an_E", "sai_mon_an", "suong_B");
 		Customers();
-		Orders("xa_lach+thit_bam+tuong_tim", "ca_chua+trung", "xa_lach+hanh+xuc_xich", "thit_heo+tuong_vang+xa_lach",
-			"xa_lach+thit_bam", "xa_lach+dau", "xa_lach+thit_heo+tuong_do", "xuc_xich+dau");
+		Orders("xa_lach+thit_bam+tuong_ca_chua", "ca_chua+trung", "xa_lach+hanh+xuc_xich", "heo+tuong_vang+xa_lach",
+			"xa_lach+thit_bam", "xa_lach+dau", "xa_lach+heo+tuong_ot", "xuc_xich+dau");
 		var tools = N("Dung_Cu");
 		N("icon_dia", tools, 0, -2).Col().Add<Start_Games>();
 		N("icon_banh", tools, -4.17f, 2.77f).Spr().Col().Add<controllmouse>();

@@ -76,6 +76,7 @@ public class GrillTests : Play
 			log = Logged(() => Wait(2));
 			Assert.Contains("sound suong_A", log);
 			if (served == 8) { Assert.Contains("load Select", log); return; }
+			Assert.DoesNotContain(Engine.Log, l => l.StartsWith("error"));
 			Assert.Null(Sprite("dia_1"));
 			Assert.Empty(G("dia_1/an_1").transform.Cast<Transform>());
 			Assert.True(ColliderOn("icon_" + order[1]));
