@@ -173,8 +173,9 @@ public static class Scenes
 	{
 		Common("normal_button", "muc_kem", "thung_rac", "sai_mon_an", "suong_C", "an_A", "an_B", "an_C", "an_D", "an_E");
 		Customers(g => g.Add<eat_step_3>());
-		Orders("do+anh_dao+dau_tay+ong_hut", "vang+dau_tay+ong_hut", "hong+anh_dao+ong_hut", "tim+xanh+all_toppings",
-			"cam+do+anh_dao+ong_hut", "hong+cam+do+dau_tay", "tim+cam+xanh+anh_dao+dau_tay", "xanh+do+all_toppings");
+		Orders("Ly_1_do+anh_dao+dau_tay+ong_hut", "Ly_1_vang+dau_tay+ong_hut", "Ly_1_hong+anh_dao+ong_hut",
+			"Ly_2_tim+xanh+anh_dao+dau_tay+ong_hut", "Ly_2_cam+do+anh_dao+ong_hut", "Ly_3_hong+cam+do+dau_tay",
+			"Ly_3_tim+cam+xanh+anh_dao+dau_tay", "Ly_2_xanh+do+anh_dao+dau_tay+ong_hut");
 		string[] flavours = { "coll_cream_do", "coll_cream_vang", "coll_cream_hong", "coll_cream_tim", "coll_cream_xanh", "coll_cream_cam" };
 		for (int i = 0; i < flavours.Length; i++) N(flavours[i], null, 2 * i - 5, -4).Tag("kem").Col();
 		Cup<vc_cream_1>(1, -5, "coc_1", "Cream");
