@@ -227,7 +227,7 @@ public static class Scenes
 		foreach (string s in ("gio_1_ht gio_2_ht " + sauces).Split(' ')) N(s, tray).Off();
 		foreach (string s in new[] { "khoai_tay_thia", "khoai_tay_thia_chin", "animi_do_khoai" }) N(s).Off();
 		N("icon_thung_rac", null, 6, -4).Col().Add<vc_thung_rac>();
-		Switches("khoai_tay_thia khoai_tay_thia_chin animi_do_khoai icon_khoai_tay icon_thia khoai_tay_mau gio_1 gio_2 gio_1_ht gio_2_ht " + sauces,
+		Switches("khoai_tay_thia khoai_tay_thia_chin animi_do_khoai icon_khoai_tay icon_thia khoai_tay_mau icon_gio_1 icon_gio_2 gio_1 gio_2 gio_1_ht gio_2_ht " + sauces,
 			"icon_khoai_tay icon_thia collider_hop");
 	}
 }
