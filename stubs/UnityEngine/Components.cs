@@ -20,13 +20,12 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public bool isPlaying, muted;
+		public bool isPlaying;
 
 		public void Play()
 		{
 			isPlaying = true;
-			muted = AudioListener.pause;
-			Engine.Log.Add("sound " + name + (muted ? " (muted)" : ""));
+			Engine.Log.Add("sound " + name + (AudioListener.pause ? " (muted)" : ""));
 		}
 
 		public void Pause()
@@ -131,8 +130,6 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
-		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
 	}
 
 	public struct Vector3

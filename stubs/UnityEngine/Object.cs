@@ -82,8 +82,8 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public override string name { get { return gameObject.name; } }
+		public string tag { get { return gameObject.tag; } }
 		public T GetComponent<T>() where T : class { return gameObject.GetComponent<T>(); }
 		internal Component Clone() { return (Component)MemberwiseClone(); }
 	}
@@ -99,14 +99,8 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Engine.Schedule(this, methodName, time); }
 
-		public Coroutine StartCoroutine(IEnumerator routine)
-		{
-			Engine.Resume(new Engine.Routine { owner = this, body = routine });
-			return null;
-		}
+		public void StartCoroutine(IEnumerator routine) { Engine.Resume(new Engine.Routine { owner = this, body = routine }); }
 	}
-
-	public sealed class Coroutine { }
 
 	public class Transform : Component, IEnumerable
 	{

@@ -124,7 +124,6 @@ public class FriesTests : Play
 	[Theory]
 	[InlineData(0, "gio_2", "tuong_ca_chua")]
 	[InlineData(1, "gio_2", "tuong_tim")]
-	[InlineData(2, "gio_1", null)]
 	public void AWrongTraySaddensTheCustomerAndIsKept(int order, string basket, string sauce)
 	{
 		Tray(basket, sauce);

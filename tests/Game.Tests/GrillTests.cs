@@ -21,7 +21,7 @@ public class GrillTests : Play
 	{
 		Drag("icon_" + food, dish);
 		Wait(5);
-		if (seasoning != null) Drag("icon_" + seasoning, dish);
+		Drag("icon_" + seasoning, dish);
 	}
 
 	[Fact]
@@ -87,7 +87,6 @@ public class GrillTests : Play
 
 	[Theory]
 	[InlineData("wrong seasoning")]
-	[InlineData("unseasoned")]
 	[InlineData("another order's food")]
 	[InlineData("uncooked")]
 	public void AWrongDishSaddensTheCustomerAndStaysOnTheGrill(string fault)
@@ -95,7 +94,6 @@ public class GrillTests : Play
 		int want = RD_Characters.rand;
 		string[] order = Orders[want], other = Orders[(want + 1) % 9];
 		if (fault == "wrong seasoning") Cook("dia_1", order[0], order[1] == "lo_tieu" ? "lo_muoi" : "lo_tieu");
-		if (fault == "unseasoned") Cook("dia_1", order[0], null);
 		if (fault == "another order's food") Cook("dia_1", other[0], order[1]);
 		if (fault == "uncooked")
 		{

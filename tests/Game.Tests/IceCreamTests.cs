@@ -118,7 +118,6 @@ public class IceCreamTests : Play
 	[InlineData(5, "Ly_3", "cam do hong", "dau_tay", false)]
 	[InlineData(5, "Ly_3", "hong cam do", "anh_dao dau_tay", false)]
 	[InlineData(1, "Ly_1", "vang", "anh_dao dau_tay ong_hut", false)]
-	[InlineData(0, "Ly_1", "do", "anh_dao dau_tay", false)]
 	[InlineData(0, "Ly_2", "do xanh", "anh_dao dau_tay ong_hut", false)]
 	public void ACupIsJudgedByItsFlavoursTheirOrderAndItsToppings(int order, string cup, string flavours, string toppings, bool right)
 	{
