@@ -176,14 +176,13 @@ public static class Scenes
 		Orders("Ly_1_do+anh_dao+dau_tay+ong_hut", "Ly_1_vang+dau_tay+ong_hut", "Ly_1_hong+anh_dao+ong_hut",
 			"Ly_2_tim+xanh+anh_dao+dau_tay+ong_hut", "Ly_2_cam+do+anh_dao+ong_hut", "Ly_3_hong+cam+do+dau_tay",
 			"Ly_3_tim+cam+xanh+anh_dao+dau_tay", "Ly_2_xanh+do+anh_dao+dau_tay+ong_hut");
-		string[] flavours = { "coll_cream_do", "coll_cream_vang", "coll_cream_hong", "coll_cream_tim", "coll_cream_xanh", "coll_cream_cam" };
-		for (int i = 0; i < flavours.Length; i++) N(flavours[i], null, 2 * i - 5, -4).Tag("kem").Col();
+		for (int i = 0; i < Flavours.Length; i++) N(Flavours[i], null, 2 * i - 5, -4).Tag("kem").Col();
 		Cup<vc_cream_1>(1, -5, "coc_1", "Cream");
 		Cup<vc_cream_2_1>(2, -2, "coc_2", "cream_1", "cream_2");
 		Cup<vc_cream_3_1>(3, 1, "coc_3", "Cream_1", "Cream_2", "Cream_3");
 		var scoop = N("muong_kem", null, 5, 0).Spr().Col().Add<controllmouse>();
 		N("coll_vc_mup", scoop).Col().Add<vc_muc_cream>();
-		foreach (string f in flavours) N(f, scoop).Off();
+		foreach (string f in Flavours) N(f, scoop).Off();
 		var tools = N("Dung_Cu");
 		N("icon_dau_tay", tools, -4.606f, 2.74f).Spr().Col(false).Add<controllmouse>();
 		N("icon_anh_dao", tools, -5.542f, 1.964f).Spr().Col(false).Add<controllmouse>();
@@ -195,6 +194,9 @@ public static class Scenes
 			"Cream cream_1 cream_2 Cream_1 Cream_2 Cream_3 icon_dau_tay icon_anh_dao icon_ong_hut");
 	}
 
+	/// <summary>The ice-cream tubs, named as the scripts compare them.</summary>
+	static readonly string[] Flavours = { "coll_cream_do", "coll_cream_vang", "coll_cream_hong", "coll_cream_tim", "coll_cream_xanh", "coll_cream_cam" };
+
 	/// <summary>Cup Ly_N (draggable) holding Ly_N_ht and its scoop slots, each with a hidden picture per flavour.</summary>
 	static void Cup<TSlot>(int n, float x, string tag, params string[] slots) where TSlot : Component, new()
 	{
@@ -202,8 +204,7 @@ public static class Scenes
 		for (int i = 0; i < slots.Length; i++)
 		{
 			var slot = N(slots[i], ht, 0, 0.5f * i).Tag(tag).Col().Add<TSlot>();
-			foreach (string f in new[] { "coll_cream_do", "coll_cream_vang", "coll_cream_hong", "coll_cream_tim", "coll_cream_xanh", "coll_cream_cam" })
-				N(f, slot).Off();
+			foreach (string f in Flavours) N(f, slot).Off();
 		}
 	}
 
