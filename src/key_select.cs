@@ -8,10 +8,6 @@ public class key_select : MonoBehaviour {
 	private Icon_Collider_Step_1 CC_Select_Level;
 	// Use this for initialization
 	void Start () {
-		// This wipes every saved PlayerPrefs key, including all three unlock flags, each time this
-		// scene starts, so unlocks never survive a reload of this scene.
-		PlayerPrefs.DeleteAll();
-
 	    CC_Select_Level = GameObject.Find("BG").GetComponent<Icon_Collider_Step_1>();
 
 	}

@@ -30,7 +30,7 @@ public class SelectTests : Play
 	}
 
 	[Fact]
-	public void UnlockWithEnoughPointsPaysAndOpensTheLevel()
+	public void UnlockWithEnoughPointsPaysAndOpensTheLevelForGood()
 	{
 		eat_step_1._Score = 12;
 		Click("khoa_2");
@@ -42,6 +42,8 @@ public class SelectTests : Play
 		Assert.False(Shown("Hop_Thoai"));
 		Click("Compelate/done");
 		Assert.False(Shown("black") || Shown("Compelate"));
+		Engine.Load("Select");
+		Wait(0.02f);
 		Assert.True(ColliderOn("select_3"));
 		Assert.False(Shown("khoa_2"));
 		Assert.Contains("load Step_4", Logged(() => Click("select_3")));
