@@ -27,9 +27,8 @@ public class more : MonoBehaviour {
 		
 		iTween.ScaleFrom(gameObject,new Vector3(0.5F,0.5F,0.0F),0.2F);
 		yield return new WaitForSeconds(0.5F);
-		// The device query parameter is appended with "&", which assumes URL already has a query
-		// string.
-		Application.OpenURL(URL + "&device=UNITY_ANDROID");
+		// URL has no query string, so the device parameter starts one with "?".
+		Application.OpenURL(URL + "?device=UNITY_ANDROID");
 		
 	}	
 }

@@ -36,7 +36,7 @@ public class RD_nhan_vat : MonoBehaviour {
 		times = 0;
 		eat_clgt = false;
 		Invoke ("ABC",60);
-		if(allObjects.Count > 0){
+		if(allObjects2.Count > 0){
 			i_count_NV ++;
 			rand = UnityEngine.Random.Range (0, allObjects2.Count);
 			int intime = allObjects.IndexOf (allObjects2[rand]);

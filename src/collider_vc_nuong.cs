@@ -345,18 +345,21 @@ public class collider_vc_nuong : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Resets and restarts the burn counter, and re-enables every child collider under Collider_vc,
-	/// this grill included, so any grill can accept food again. Each child must have a Collider2D.
+	/// Resets and restarts the burn counter, and re-enables this grill's collider under Collider_vc
+	/// so it can accept food again; a grill that is still cooking keeps its collider off.
 	/// </summary>
 	void BAT_COLLIDER()
 	{
 	numTime = 0;
 	GameObject alo = GameObject.Find("Collider_vc");
 	foreach (Transform child in alo.transform) {
-			child.gameObject.GetComponent<Collider2D>().enabled = true;
+			if(child == transform)
+				child.gameObject.GetComponent<Collider2D>().enabled = true;
 	}
-	// chin must be set before increaseNumber is called, or the counter never starts.
+	// chin must be set before increaseNumber is called, or the counter never starts. A loop
+	// still running from food cooked earlier on this grill is stopped, so only one counts.
 	chin = true;
+	CancelInvoke("increaseNumber");
 	increaseNumber();
 	}
 	/// <summary>

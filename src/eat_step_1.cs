@@ -183,8 +183,7 @@ public class eat_step_1 : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Eating sounds cycle A-E by order index; index 8 matches no branch, so that order scores
-	/// without an eating sound.
+	/// Eating sounds cycle A-E by order index.
 	/// </summary>
 	void AN_DUNG(){
 		if (RD_Characters.rand == 0) {
@@ -210,6 +209,9 @@ public class eat_step_1 : MonoBehaviour {
 			an_audio.GetComponent<AudioSource> ().Play ();
 		}else if (RD_Characters.rand == 7) {
 			var an_audio = GameObject.Find ("shound").transform.FindChild ("an_C").gameObject;
+			an_audio.GetComponent<AudioSource> ().Play ();
+		}else if (RD_Characters.rand == 8) {
+			var an_audio = GameObject.Find ("shound").transform.FindChild ("an_D").gameObject;
 			an_audio.GetComponent<AudioSource> ().Play ();
 		}
 

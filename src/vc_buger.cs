@@ -109,13 +109,15 @@ public class vc_buger : MonoBehaviour {
         }
 
         // Sauces disable the lower bun's collider during their 3 s animation, so nothing else can
-        // be dropped until TUONG turns it back on.
+        // be dropped until TUONG turns it back on. A reset still pending from an earlier drop is
+        // cancelled first, so it cannot cut the animation short.
         if (other.name == "icon_tuong_ot")
         {
             tuong_do = true;
             CC_step_2.icon_controler_false("icon_tuong_ot");
             CC_step_2.icon_controler("Animi_tuong_do");
             CC_step_2.collider_controler_false("banh_duoi");
+            CancelInvoke("TUONG");
             Invoke("TUONG", 3);
         }
         if (other.name == "icon_tuong_vang")
@@ -124,6 +126,7 @@ public class vc_buger : MonoBehaviour {
             CC_step_2.icon_controler_false("icon_tuong_vang");
             CC_step_2.icon_controler("Animi_tuong_vang");
             CC_step_2.collider_controler_false("banh_duoi");
+            CancelInvoke("TUONG");
             Invoke("TUONG", 3);
         }
         if (other.name == "icon_tuong_ca_chua")
@@ -132,6 +135,7 @@ public class vc_buger : MonoBehaviour {
             CC_step_2.icon_controler_false("icon_tuong_ca_chua");
             CC_step_2.icon_controler("Animi_tuong_tim");
             CC_step_2.collider_controler_false("banh_duoi");
+            CancelInvoke("TUONG");
             Invoke("TUONG", 3);
         }
     }

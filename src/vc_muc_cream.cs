@@ -130,10 +130,10 @@ public class vc_muc_cream : MonoBehaviour {
 			else if (string.IsNullOrEmpty(vc_cream_2_1.kem_2))
 				{
 					SHOUND();
+					coc_2=coc_2+1;
 					vc_cream_2_1.kem_2 = kem;
 					foreach(Transform item in this.transform.parent)
 					{
-						coc_2=coc_2+1;
 						if (item.name == "coll_vc_mup")
 						{
 							continue;

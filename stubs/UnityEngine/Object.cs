@@ -99,6 +99,8 @@ namespace UnityEngine
 
 		public void Invoke(string methodName, float time) { Engine.Schedule(this, methodName, time); }
 
+		public void CancelInvoke(string methodName) { Engine.Cancel(this, methodName); }
+
 		public void StartCoroutine(IEnumerator routine) { Engine.Resume(new Engine.Routine { owner = this, body = routine }); }
 	}
 

@@ -50,6 +50,21 @@ public class GrillTests : Play
 	}
 
 	[Fact]
+	public void ABusyGrillStaysClosedAndFoodOnACookedDishBurnsOnItsOwnTime()
+	{
+		Drag("icon_thit_bo", "dia_1");
+		Wait(2);
+		Drag("icon_tom", "dia_2");
+		Wait(3);
+		Assert.False(ColliderOn("dia_2"));
+		Drag("icon_ca", "dia_1");
+		Wait(30);
+		Assert.Equal("ca_chin", Sprite("dia_1"));
+		Wait(6);
+		Assert.Equal("ca_chay", Sprite("dia_1"));
+	}
+
+	[Fact]
 	public void OneSeasoningPerDishLeavesItsMarkAndLocksItsIcon()
 	{
 		Cook("dia_1", "ngo", "tuong_ot");
@@ -75,8 +90,8 @@ public class GrillTests : Play
 			Assert.Contains("show " + Mouth().Replace("_vui", "_an"), log);
 			log = Logged(() => Wait(2));
 			Assert.Contains("sound suong_A", log);
-			if (served == 8) { Assert.Contains("load Select", log); return; }
 			Assert.DoesNotContain(Engine.Log, l => l.StartsWith("error"));
+			if (served == 8) { Assert.Contains("load Select", log); return; }
 			Assert.Null(Sprite("dia_1"));
 			Assert.Empty(G("dia_1/an_1").transform.Cast<Transform>());
 			Assert.True(ColliderOn("icon_" + order[1]));
@@ -88,24 +103,21 @@ public class GrillTests : Play
 	[Theory]
 	[InlineData("wrong seasoning")]
 	[InlineData("another order's food")]
-	[InlineData("uncooked")]
+	[InlineData("burnt")]
 	public void AWrongDishSaddensTheCustomerAndStaysOnTheGrill(string fault)
 	{
 		int want = RD_Characters.rand;
 		string[] order = Orders[want], other = Orders[(want + 1) % 9];
 		if (fault == "wrong seasoning") Cook("dia_1", order[0], order[1] == "lo_tieu" ? "lo_muoi" : "lo_tieu");
 		if (fault == "another order's food") Cook("dia_1", other[0], order[1]);
-		if (fault == "uncooked")
+		if (fault == "burnt")
 		{
-			Drag("icon_" + (order[0] == "tom" ? "ca" : "tom"), "dia_1");
-			Wait(4);
-			Drag("icon_" + order[0], "dia_2");
-			Wait(1);
-			Drag("icon_" + order[1], "dia_2");
-			Assert.False(Dish("dia_2").chin);
-			Assert.True(ColliderOn("dia_2"));
+			Drag("icon_" + order[0], "dia_1");
+			Wait(36);
+			Drag("icon_" + order[1], "dia_1");
+			Assert.False(Dish("dia_1").chin);
 		}
-		string dish = fault == "uncooked" ? "dia_2" : "dia_1";
+		string dish = "dia_1";
 		string food = Dish(dish).nguyenlieu1;
 		var log = Logged(() => Drag(dish, Mouth()));
 		Assert.Contains("sound sai_mon_an", log);
@@ -153,5 +165,6 @@ public class GrillTests : Play
 		Assert.Equal(4, RD_nhan_vat.i_count_NV);
 		Assert.DoesNotContain("load Select", Logged(() => Wait(59.9f)));
 		Assert.Contains("load Select", Logged(() => Wait(0.1f)));
+		Assert.DoesNotContain(Engine.Log, l => l.StartsWith("error"));
 	}
 }

@@ -46,7 +46,7 @@ public class MenuTests : Play
 		Assert.DoesNotContain(log, l => l.StartsWith("url"));
 		Assert.DoesNotContain(Logged(() => Wait(0.4f)), l => l.StartsWith("url"));
 		Assert.Equal(1f, G("btn_more").transform.localScale.x);
-		Assert.Contains("url http://redirect.samplestudio.example/com.samplestudio.DeliciousSpagetti&device=UNITY_ANDROID", Logged(() => Wait(0.1f)));
+		Assert.Contains("url http://redirect.samplestudio.example/com.samplestudio.DeliciousSpagetti?device=UNITY_ANDROID", Logged(() => Wait(0.1f)));
 	}
 
 	[Fact]
