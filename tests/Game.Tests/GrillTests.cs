@@ -112,20 +112,18 @@ public class GrillTests : Play
 		if (fault == "another order's food") Cook("dia_1", other[0], order[1]);
 		if (fault == "burnt")
 		{
-			Drag("icon_" + order[0], "dia_1");
-			Wait(36);
-			Drag("icon_" + order[1], "dia_1");
+			Cook("dia_1", order[0], order[1]);
+			Wait(31);
 			Assert.False(Dish("dia_1").chin);
 		}
-		string dish = "dia_1";
-		string food = Dish(dish).nguyenlieu1;
-		var log = Logged(() => Drag(dish, Mouth()));
+		string food = Dish("dia_1").nguyenlieu1;
+		var log = Logged(() => Drag("dia_1", Mouth()));
 		Assert.Contains("sound sai_mon_an", log);
 		Assert.True(Shown(Mouth().Replace("_vui", "_buon")));
 		Assert.Equal(0, eat_step_1._Score);
 		Wait(1);
 		Assert.True(Shown(Mouth()));
-		Assert.Equal(food, Dish(dish).nguyenlieu1);
+		Assert.Equal(food, Dish("dia_1").nguyenlieu1);
 		Assert.Equal(want, RD_Characters.rand);
 	}
 
