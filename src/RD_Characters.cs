@@ -25,9 +25,9 @@ public class RD_Characters : MonoBehaviour {
 	public  void randomThink(){
 		if(allObjects.Count > 0){
 			rand = UnityEngine.Random.Range (0, allObjects2.Count);
-			int intime = allObjects.IndexOf (allObjects2[rand]);
+			int index = allObjects.IndexOf (allObjects2[rand]);
 			allObjects2.RemoveAt (rand);
-			rand = intime;
+			rand = index;
 			// Hides every sibling first, so only the chosen picture stays visible.
 			foreach (Transform child in allObjects [rand].transform.parent) {
 				child.gameObject.SetActive (false);

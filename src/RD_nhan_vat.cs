@@ -20,28 +20,28 @@ public class RD_nhan_vat : MonoBehaviour {
 		randomNhanVat ();
 	}
 	public static int  i_count_NV;
-	public static bool eat_clgt;
+	public static bool eating;
 	float times = 0;
 	void Update(){
 		times += Time.deltaTime;
-		if(eat_clgt){
+		if(eating){
 			times =0;
 		}
 	}
 	/// <summary>
-	/// Each call schedules ABC, so a new customer comes after 60 seconds unless eat_clgt is set
-	/// meanwhile.
+	/// Each call schedules replaceIdleNhanVat, so a new customer comes after 60 seconds unless eating
+	/// is set meanwhile.
 	/// </summary>
 	public  void randomNhanVat(){
 		times = 0;
-		eat_clgt = false;
-		Invoke ("ABC",60);
+		eating = false;
+		Invoke ("replaceIdleNhanVat",60);
 		if(allObjects2.Count > 0){
 			i_count_NV ++;
 			rand = UnityEngine.Random.Range (0, allObjects2.Count);
-			int intime = allObjects.IndexOf (allObjects2[rand]);
+			int index = allObjects.IndexOf (allObjects2[rand]);
 			allObjects2.RemoveAt (rand);
-			rand = intime;
+			rand = index;
 			foreach (Transform child in allObjects [rand].transform.parent) {
 				child.gameObject.SetActive (false);
 			}
@@ -52,7 +52,7 @@ public class RD_nhan_vat : MonoBehaviour {
 		// From the fourth customer on, each call also schedules a return to Select after 60
 		// seconds.
 		if(i_count_NV >=4){
-			Invoke ("ADF",60);
+			Invoke ("backToSelect",60);
 		}
 	}
 	private bool checkExit(int num)
@@ -62,11 +62,11 @@ public class RD_nhan_vat : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// times is cleared on every frame eat_clgt holds, so it reaches 59 only after a full uneaten
+	/// times is cleared on every frame eating holds, so it reaches 59 only after a full uneaten
 	/// minute.
 	/// </summary>
-	public void ABC(){
-		if(!eat_clgt){
+	public void replaceIdleNhanVat(){
+		if(!eating){
 		int save = (int)times; 
 		if(save >=59){
 				
@@ -74,7 +74,7 @@ public class RD_nhan_vat : MonoBehaviour {
 			}
 		}
 	}
-	public void ADF(){
+	public void backToSelect(){
 		Application.LoadLevel("Select");
 	}
 }

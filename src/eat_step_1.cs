@@ -22,7 +22,7 @@ public class eat_step_1 : MonoBehaviour {
     public static bool b_eat_thit_xien;
     public static bool b_eat_xuc_xich;
     public static bool b_eat_banh_mi;
-	public static int b_check_nv ;
+	public static int check_thuc_an ;
 	public static int _Score;
 
 	RD_Characters rdc ;
@@ -30,7 +30,7 @@ public class eat_step_1 : MonoBehaviour {
 	Icon_Collider_Step_1 CC_step_1 ;
 
 	void Start () {
-		b_check_nv= 0;
+		check_thuc_an= 0;
 		rdc = GameObject.Find("Thinks").GetComponent<RD_Characters>();
 		rd_nv = GameObject.Find("Nhan_Vat").GetComponent<RD_nhan_vat>() ;
 		CC_step_1 =GameObject.Find("BG").GetComponent<Icon_Collider_Step_1>();
@@ -224,12 +224,12 @@ public class eat_step_1 : MonoBehaviour {
 		transform.parent.gameObject.GetComponent<collider_vc_nuong>().chin = false ;
 
 		// Counts dishes eaten by the current customer. MIENG swaps the customer once this reaches
-		// 2, and RD_NV resets it to 0 one second later.
-		b_check_nv ++ ;
+		// 2, and LOAD_CHECK resets it to 0 one second later.
+		check_thuc_an ++ ;
 		// Stays true until MIENG, two seconds later, or MIENG_2, one second later, clears it.
-		RD_nhan_vat.eat_clgt = true ;
+		RD_nhan_vat.eating = true ;
 
-		//action an clgt
+		//action an
 		GameObject nv = GameObject.Find ("Nhan_Vat");
 		foreach (Transform item in nv.transform) {
 			foreach (Transform item_FChil in item.transform) {
@@ -252,19 +252,19 @@ public class eat_step_1 : MonoBehaviour {
 	/// their starting state for the next order.
 	/// </summary>
 	void MIENG(){
-		RD_nhan_vat.eat_clgt = false ;
+		RD_nhan_vat.eating = false ;
 
 		// After the fourth customer (i_count_NV == 4) has eaten two dishes, the level is left for
 		// the Select scene; the rest of this method still runs in the current frame.
-		if (RD_nhan_vat.i_count_NV == 4 && b_check_nv == 2) {
+		if (RD_nhan_vat.i_count_NV == 4 && check_thuc_an == 2) {
 				Application.LoadLevel ("Select");
 			}
 
-		if (b_check_nv >= 2) {
-			// A new customer is picked after the second dish; b_check_nv is cleared one second
-			// later by RD_NV rather than here.
+		if (check_thuc_an >= 2) {
+			// A new customer is picked after the second dish; check_thuc_an is cleared one second
+			// later by LOAD_CHECK rather than here.
 			rd_nv.randomNhanVat();
-			Invoke ("RD_NV",1f);
+			Invoke ("LOAD_CHECK",1f);
 		}
 
 		GameObject nv = GameObject.Find ("Nhan_Vat");
@@ -318,9 +318,9 @@ public class eat_step_1 : MonoBehaviour {
 		var an_audio = GameObject.Find ("shound").transform.FindChild ("sai_mon_an").gameObject;
 		an_audio.GetComponent<AudioSource> ().Play ();
 
-		RD_nhan_vat.eat_clgt = true ;
+		RD_nhan_vat.eating = true ;
 		
-		//action an clgt
+		//action an
 		GameObject nv = GameObject.Find ("Nhan_Vat");
 		foreach (Transform item in nv.transform) {
 			foreach (Transform item_FChil in item.transform) {
@@ -339,7 +339,7 @@ public class eat_step_1 : MonoBehaviour {
 		Invoke ("MIENG_2", 1f);
 	}
 	void MIENG_2(){
-		RD_nhan_vat.eat_clgt = false ;
+		RD_nhan_vat.eating = false ;
 		
 		GameObject nv = GameObject.Find ("Nhan_Vat");
 		foreach (Transform item in nv.transform) {
@@ -357,8 +357,8 @@ public class eat_step_1 : MonoBehaviour {
 		}
 	}
 
-	void RD_NV(){
-		b_check_nv = 0;
+	void LOAD_CHECK(){
+		check_thuc_an = 0;
 	}
 	/// <summary>
 	/// Delayed part of binning; the same reset as the end of MIENG but without picking a new order

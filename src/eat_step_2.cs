@@ -225,7 +225,7 @@ public class eat_step_2 : MonoBehaviour
         GameObject SHOUND = GameObject.Find("shound").transform.FindChild("sai_mon_an").gameObject;
         SHOUND.GetComponent<AudioSource>().Play();
         // Static flag raised while the sad face shows; MIENG_2 lowers it.
-        RD_nhan_vat.eat_clgt = true;
+        RD_nhan_vat.eating = true;
         GameObject child = GameObject.Find("Nhan_Vat");
         foreach (Transform t in child.transform)
         {
@@ -317,7 +317,7 @@ public class eat_step_2 : MonoBehaviour
     }
     void MIENG_2()
     {
-        RD_nhan_vat.eat_clgt = false;
+        RD_nhan_vat.eating = false;
         GameObject child1 = GameObject.Find("Nhan_Vat");
         foreach (Transform t in child1.transform)
         {

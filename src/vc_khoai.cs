@@ -19,7 +19,7 @@ public class vc_khoai : MonoBehaviour {
 
     void OnTriggerEnter2D(Collider2D other)
     {
-        // The potato icon is hidden straight away; M4A1 shows it again 3 s later.
+        // The potato icon is hidden straight away; KHOAI_CHIN shows it again 3 s later.
         if (other.name == "icon_khoai_tay")
         {
             GameObject goChild = GameObject.Find("shound").transform.FindChild("chien_khoai_tay").gameObject;
@@ -28,7 +28,7 @@ public class vc_khoai : MonoBehaviour {
 		   CC_Step_4.icon_controler_false("icon_khoai_tay");
            
             
-            Invoke("M4A1", 3f);
+            Invoke("KHOAI_CHIN", 3f);
             
 
         }
@@ -40,7 +40,7 @@ public class vc_khoai : MonoBehaviour {
         /// Cooked fries: plays the done sound, swaps to the cooked sprite, shows the star
         /// animation, then TAT_SAO runs after 3 s more.
         /// </summary>
-        private void M4A1()
+        private void KHOAI_CHIN()
         {
 GameObject chay = GameObject.Find("shound").transform.FindChild("nuong_chin").gameObject;
                 chay.GetComponent<AudioSource>().Play();

@@ -23,8 +23,8 @@ public class vc_step_4 : MonoBehaviour {
 					CC_Step_4.icon_controler_false("icon_gio_1");
 					CC_Step_4.icon_controler_false("gio_2");
 					// After 2 s the icon returns to its fixed spot in Dung_Cu. Invoke calls by
-					// name, so renaming RPK_1 breaks it.
-					Invoke("RPK_1",2.0f);
+					// name, so renaming GIO_1 breaks it.
+					Invoke("GIO_1",2.0f);
 				}
 				
 				if(other.name =="icon_gio_2")
@@ -32,18 +32,18 @@ public class vc_step_4 : MonoBehaviour {
 					CC_Step_4.icon_controler("gio_2");
 					CC_Step_4.icon_controler_false("icon_gio_2");
 					CC_Step_4.icon_controler_false("gio_1");
-					Invoke("RPK_2",2.0f);
+					Invoke("GIO_2",2.0f);
 				}
 				
 			}// end trigger
 			
-			private void RPK_1()
+			private void GIO_1()
 			{
 				GameObject gio_1 = GameObject.Find("Dung_Cu").transform.FindChild("icon_gio_1").gameObject;
 				gio_1.SetActive(true);
 				gio_1.transform.localPosition = new Vector2(-3.941f,2.65f);
 			}
-			private void RPK_2()
+			private void GIO_2()
 			{
 				GameObject gio_2 = GameObject.Find("Dung_Cu").transform.FindChild("icon_gio_2").gameObject;
 				gio_2.SetActive(true);
