@@ -13,8 +13,7 @@ public class more : MonoBehaviour {
 	void OnMouseDown()
 	{
 	
-		GameObject goChild = GameObject.Find("Sound").transform.FindChild("normal_button").gameObject;
-		goChild.GetComponent<AudioSource>().Play();
+		GameObject.Find("Sound").transform.FindChild("normal_button").gameObject.GetComponent<AudioSource>().Play();
 		StartCoroutine(WaitAndShoot ());
 		
 	}

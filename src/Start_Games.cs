@@ -31,8 +31,7 @@ public class Start_Games : MonoBehaviour {
 		g.transform.localPosition = new Vector2 (-4.17F,2.77F);
 	}
 	void OnMouseDown(){
-		GameObject g =GameObject.Find("shound").transform.FindChild("normal_button").gameObject;
-		g.GetComponent<AudioSource>().Play();
+		GameObject.Find("shound").transform.FindChild("normal_button").gameObject.GetComponent<AudioSource>().Play();
 		if(this.name == "bt_play"){
 			Application.LoadLevel("Select");
 		}

@@ -21,8 +21,7 @@ public class action_step_4 : MonoBehaviour {
 	}
 	void OnMouseDown(){
 		// Every click plays normal_button, so shound and that child must exist in this scene.
-		GameObject g =GameObject.Find("shound").transform.FindChild("normal_button").gameObject;
-		g.GetComponent<AudioSource>().Play();
+		GameObject.Find("shound").transform.FindChild("normal_button").gameObject.GetComponent<AudioSource>().Play();
 		// Each sauce branch shows its own picture and hides the other three, keeping pictures and
 		// flags in step.
 		if(this.name == "icon_tuong_ot"){
@@ -68,8 +67,7 @@ public class action_step_4 : MonoBehaviour {
 		// The spoon click pauses the frying sound, locks and hides the spoon and plays
 		// animi_do_khoai; XONG runs three seconds later.
 		if(this.name == "icon_thia"){
-			GameObject b =GameObject.Find("shound").transform.FindChild("chien_khoai_tay").gameObject;
-			b.GetComponent<AudioSource>().Pause();
+			GameObject.Find("shound").transform.FindChild("chien_khoai_tay").gameObject.GetComponent<AudioSource>().Pause();
 			CC_Step_4.collider_controler_false ("icon_thia");
 			CC_Step_4.icon_controler ("animi_do_khoai");
 			CC_Step_4.icon_controler_false ("icon_thia");

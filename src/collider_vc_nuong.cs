@@ -33,8 +33,7 @@ public class collider_vc_nuong : MonoBehaviour
 	{
 		// The grilling sound plays on any trigger contact, even when the entering collider matches
 		// no known item name.
-		GameObject block = GameObject.Find("shound").transform.FindChild("dang_nuong_thit").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("dang_nuong_thit").gameObject.GetComponent<AudioSource>().Play();
 		if(other.name == "thit_bo_song")
 		{
 			nguyenlieu1 =other.name;
@@ -140,8 +139,7 @@ public class collider_vc_nuong : MonoBehaviour
 	/// </summary>
 	void THIT_HEO_CHIN()
 	{
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chin").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chin").gameObject.GetComponent<AudioSource>().Play();
 		gameObject.GetComponent<SpriteRenderer>().sprite = thit_heo_chin;
 		// The burn callback only takes effect if the numTime counter started by BAT_COLLIDER has
 		// reached 29 by then.
@@ -160,14 +158,12 @@ public class collider_vc_nuong : MonoBehaviour
 		{
 		gameObject.GetComponent<SpriteRenderer>().sprite = thit_heo_chay;
 		KHOI_CHAY();
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chay").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chay").gameObject.GetComponent<AudioSource>().Play();
 		}
 	}
 	void XUC_XICH_CHIN()
 	{
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chin").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chin").gameObject.GetComponent<AudioSource>().Play();
 		gameObject.GetComponent<SpriteRenderer>().sprite = xuch_xich_chin;
 		Invoke("XUC_XICH_CHAY",30);
 		BAT_COLLIDER();
@@ -180,14 +176,12 @@ public class collider_vc_nuong : MonoBehaviour
 		{
 		gameObject.GetComponent<SpriteRenderer>().sprite = xuch_xich_chay;
 		KHOI_CHAY();
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chay").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chay").gameObject.GetComponent<AudioSource>().Play();
 		}
 	}
 	void CA_CHIN()
 	{
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chin").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chin").gameObject.GetComponent<AudioSource>().Play();
 		gameObject.GetComponent<SpriteRenderer>().sprite = ca_chin;
 		Invoke("CA_CHAY",30);
 		BAT_COLLIDER();
@@ -200,14 +194,12 @@ public class collider_vc_nuong : MonoBehaviour
 		{
 		gameObject.GetComponent<SpriteRenderer>().sprite = ca_chay;
 		KHOI_CHAY();
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chay").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chay").gameObject.GetComponent<AudioSource>().Play();
 		}
 	}
 	void TOM_CHIN()
 	{
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chin").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chin").gameObject.GetComponent<AudioSource>().Play();
 		gameObject.GetComponent<SpriteRenderer>().sprite = tom_chin;
 		Invoke("TOM_CHAY",30);
 		BAT_COLLIDER();
@@ -220,14 +212,12 @@ public class collider_vc_nuong : MonoBehaviour
 		{
 		gameObject.GetComponent<SpriteRenderer>().sprite = tom_chay;
 		KHOI_CHAY();
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chay").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chay").gameObject.GetComponent<AudioSource>().Play();
 		}
 	}
 	void CUA_CHIN()
 	{
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chin").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chin").gameObject.GetComponent<AudioSource>().Play();
 		gameObject.GetComponent<SpriteRenderer>().sprite = cua_chin;
 		Invoke("CUA_CHAY",30);
 		BAT_COLLIDER();
@@ -240,14 +230,12 @@ public class collider_vc_nuong : MonoBehaviour
 		{
 		gameObject.GetComponent<SpriteRenderer>().sprite = cua_chay;
 		KHOI_CHAY();
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chay").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chay").gameObject.GetComponent<AudioSource>().Play();
 		}
 	}
 	void THIT_XIEN_CHIN()
 	{
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chin").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chin").gameObject.GetComponent<AudioSource>().Play();
 		gameObject.GetComponent<SpriteRenderer>().sprite = thit_xien_chin;
 		Invoke("THIT_XIEN_CHAY",30);
 		BAT_COLLIDER();
@@ -260,14 +248,12 @@ public class collider_vc_nuong : MonoBehaviour
 		{
 		gameObject.GetComponent<SpriteRenderer>().sprite = thit_xien_chay;
 		KHOI_CHAY();
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chay").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chay").gameObject.GetComponent<AudioSource>().Play();
 		}
 	}
 	void THIT_BO_CHIN()
 	{
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chin").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chin").gameObject.GetComponent<AudioSource>().Play();
 		gameObject.GetComponent<SpriteRenderer>().sprite = thit_bo_chin;
 		Invoke("THIT_BO_CHAY",30);
 		BAT_COLLIDER();
@@ -280,14 +266,12 @@ public class collider_vc_nuong : MonoBehaviour
 		{
 		gameObject.GetComponent<SpriteRenderer>().sprite = thit_bo_chay;
 		KHOI_CHAY();
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chay").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chay").gameObject.GetComponent<AudioSource>().Play();
 		}
 	}
 	void BANH_MI_CHIN()
 	{
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chin").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chin").gameObject.GetComponent<AudioSource>().Play();
 		gameObject.GetComponent<SpriteRenderer>().sprite = mi_chin;
 		Invoke("BANH_MI_CHAY",30);
 		BAT_COLLIDER();
@@ -300,14 +284,12 @@ public class collider_vc_nuong : MonoBehaviour
 		{
 		gameObject.GetComponent<SpriteRenderer>().sprite = mi_chay;
 		KHOI_CHAY();
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chay").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chay").gameObject.GetComponent<AudioSource>().Play();
 		}
 	}
 	void NGO_CHIN()
 	{
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chin").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chin").gameObject.GetComponent<AudioSource>().Play();
 		gameObject.GetComponent<SpriteRenderer>().sprite = ngo_chin;
 		Invoke("NGO_CHAY",30);
 		BAT_COLLIDER();
@@ -320,8 +302,7 @@ public class collider_vc_nuong : MonoBehaviour
 		{
 		gameObject.GetComponent<SpriteRenderer>().sprite = ngo_chay;
 		KHOI_CHAY();
-		GameObject block = GameObject.Find("shound").transform.FindChild("thit_chay").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("thit_chay").gameObject.GetComponent<AudioSource>().Play();
 		}
 	}
 	/// <summary>

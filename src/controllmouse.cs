@@ -23,8 +23,7 @@ public class controllmouse : MonoBehaviour
 	}
 	void OnMouseDown()
 	{
-		GameObject block = GameObject.Find("shound").transform.FindChild("normal_button").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("normal_button").gameObject.GetComponent<AudioSource>().Play();
 		// In Step_3, the target colliders for the picked item are disabled while it is held and
 		// re-enabled on release. The name strings are case-sensitive, so "cream_1" and "Cream_1"
 		// are different targets.

@@ -21,8 +21,7 @@ public class contromouse_md : MonoBehaviour
 	}
 	void OnMouseDown()
 	{
-		GameObject block = GameObject.Find("shound").transform.FindChild("normal_button").gameObject;
-		block.GetComponent<AudioSource>().Play(); 
+		GameObject.Find("shound").transform.FindChild("normal_button").gameObject.GetComponent<AudioSource>().Play();
 		screenPoint= this.gameObject.transform.localPosition;
 		offset = this.gameObject.transform.localPosition - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, screenPoint.z));
 		cannotMove = false;

@@ -85,8 +85,7 @@ public class eat_step_1 : MonoBehaviour {
 		// check nguyen lieu
 
 		 if (other.name == "lo_tieu" && string.IsNullOrEmpty(check_name_nl2)) {
-			var tuong_do_audio = GameObject.Find ("shound").transform.FindChild ("rac_gia_vi").gameObject;
-			tuong_do_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("rac_gia_vi").gameObject.GetComponent<AudioSource> ().Play ();
 
 			// Disables that seasoning icon until the dish is eaten or binned, when
 			// collider_controler turns all five back on.
@@ -101,8 +100,7 @@ public class eat_step_1 : MonoBehaviour {
 			
 		}
 		if (other.name == "lo_muoi" && string.IsNullOrEmpty(check_name_nl2)) {
-			var tuong_do_audio = GameObject.Find ("shound").transform.FindChild ("rac_gia_vi").gameObject;
-			tuong_do_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("rac_gia_vi").gameObject.GetComponent<AudioSource> ().Play ();
 
 			CC_step_1 .collider_controler_false ("icon_lo_muoi");
 			GameObject vet_gv = (GameObject)Instantiate(vet_trang, transform.parent.parent.localPosition, Quaternion.identity);
@@ -111,8 +109,7 @@ public class eat_step_1 : MonoBehaviour {
 
 		}
 		if (other.name == "ca_chua" && string.IsNullOrEmpty(check_name_nl2)) {
-			var tuong_do_audio = GameObject.Find ("shound").transform.FindChild ("do_tuong").gameObject;
-			tuong_do_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("do_tuong").gameObject.GetComponent<AudioSource> ().Play ();
 
 			CC_step_1 .collider_controler_false ("icon_ca_chua");
 			GameObject vet_gv = (GameObject)Instantiate(tuong_tim, transform.parent.parent.localPosition, Quaternion.identity);
@@ -122,8 +119,7 @@ public class eat_step_1 : MonoBehaviour {
 		// The trigger name is tuong_do but its icon is icon_tuong_ot; both strings must stay as
 		// they are to match the scene objects.
 		if (other.name == "tuong_do" && string.IsNullOrEmpty(check_name_nl2)) {
-			var tuong_do_audio = GameObject.Find ("shound").transform.FindChild ("do_tuong").gameObject;
-			tuong_do_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("do_tuong").gameObject.GetComponent<AudioSource> ().Play ();
 
 			CC_step_1 .collider_controler_false ("icon_tuong_ot");
 			GameObject vet_gv = (GameObject)Instantiate(tuong_do, transform.parent.parent.localPosition, Quaternion.identity);
@@ -131,8 +127,7 @@ public class eat_step_1 : MonoBehaviour {
 			transform.parent.gameObject.GetComponent<collider_vc_nuong>().nguyenlieu2 = other.name ;
 		}
 		if (other.name == "tuong_vang" && string.IsNullOrEmpty(check_name_nl2)) {
-			var tuong_do_audio = GameObject.Find ("shound").transform.FindChild ("do_tuong").gameObject;
-			tuong_do_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("do_tuong").gameObject.GetComponent<AudioSource> ().Play ();
 
 			CC_step_1 .collider_controler_false ("icon_tuong_vang");
 			GameObject vet_gv = (GameObject)Instantiate(tuong_vang, transform.parent.parent.localPosition, Quaternion.identity);
@@ -141,8 +136,7 @@ public class eat_step_1 : MonoBehaviour {
 		}
 		// thung rac 
 		if (other.name == "icon_thung_rac") {
-			var rac_audio = GameObject.Find ("shound").transform.FindChild ("thung_rac").gameObject;
-			rac_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("thung_rac").gameObject.GetComponent<AudioSource> ().Play ();
 			gameObject.transform.parent.localScale = new Vector3 (0, 0, 1);
 			transform.parent.gameObject.GetComponent<collider_vc_nuong>().nguyenlieu1 = string.Empty ;
 			transform.parent.gameObject.GetComponent<collider_vc_nuong>().nguyenlieu2 = string.Empty ;
@@ -187,32 +181,23 @@ public class eat_step_1 : MonoBehaviour {
 	/// </summary>
 	void AN_DUNG(){
 		if (RD_Characters.rand == 0) {
-			var an_audio = GameObject.Find ("shound").transform.FindChild ("an_A").gameObject;
-			an_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("an_A").gameObject.GetComponent<AudioSource> ().Play ();
 		}else if (RD_Characters.rand == 1) {
-			var an_audio = GameObject.Find ("shound").transform.FindChild ("an_B").gameObject;
-			an_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("an_B").gameObject.GetComponent<AudioSource> ().Play ();
 		}else if (RD_Characters.rand == 2) {
-			var an_audio = GameObject.Find ("shound").transform.FindChild ("an_C").gameObject;
-			an_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("an_C").gameObject.GetComponent<AudioSource> ().Play ();
 		}else if (RD_Characters.rand == 3) {
-			var an_audio = GameObject.Find ("shound").transform.FindChild ("an_D").gameObject;
-			an_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("an_D").gameObject.GetComponent<AudioSource> ().Play ();
 		}else if (RD_Characters.rand == 4) {
-			var an_audio = GameObject.Find ("shound").transform.FindChild ("an_E").gameObject;
-			an_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("an_E").gameObject.GetComponent<AudioSource> ().Play ();
 		}else if (RD_Characters.rand == 5) {
-			var an_audio = GameObject.Find ("shound").transform.FindChild ("an_A").gameObject;
-			an_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("an_A").gameObject.GetComponent<AudioSource> ().Play ();
 		}else if (RD_Characters.rand == 6) {
-			var an_audio = GameObject.Find ("shound").transform.FindChild ("an_B").gameObject;
-			an_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("an_B").gameObject.GetComponent<AudioSource> ().Play ();
 		}else if (RD_Characters.rand == 7) {
-			var an_audio = GameObject.Find ("shound").transform.FindChild ("an_C").gameObject;
-			an_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("an_C").gameObject.GetComponent<AudioSource> ().Play ();
 		}else if (RD_Characters.rand == 8) {
-			var an_audio = GameObject.Find ("shound").transform.FindChild ("an_D").gameObject;
-			an_audio.GetComponent<AudioSource> ().Play ();
+			GameObject.Find ("shound").transform.FindChild ("an_D").gameObject.GetComponent<AudioSource> ().Play ();
 		}
 
 		// Static, so the score survives scene reloads and is shared by every instance of this
@@ -315,8 +300,7 @@ public class eat_step_1 : MonoBehaviour {
 	/// player can still bin it.
 	/// </summary>
 	void AN_SAI(){
-		var an_audio = GameObject.Find ("shound").transform.FindChild ("sai_mon_an").gameObject;
-		an_audio.GetComponent<AudioSource> ().Play ();
+		GameObject.Find ("shound").transform.FindChild ("sai_mon_an").gameObject.GetComponent<AudioSource> ().Play ();
 
 		RD_nhan_vat.eating = true ;
 		
@@ -375,7 +359,6 @@ public class eat_step_1 : MonoBehaviour {
 		}
 	}
 	void SUONG(){
-		var an_audio = GameObject.Find ("shound").transform.FindChild ("suong_A").gameObject;
-		an_audio.GetComponent<AudioSource> ().Play ();
+		GameObject.Find ("shound").transform.FindChild ("suong_A").gameObject.GetComponent<AudioSource> ().Play ();
 	}
 }

@@ -72,8 +72,7 @@ public class eat_step_2 : MonoBehaviour
         }
         else if (other.name == "icon_thung_rac")
         {
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("thung_rac").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("thung_rac").gameObject.GetComponent<AudioSource>().Play();
             GameObject child = GameObject.Find("Banh_HT");
             // Hides every child of Banh_HT, the stacked burger, before its flags are cleared.
             foreach (Transform t in child.transform)
@@ -137,50 +136,42 @@ public class eat_step_2 : MonoBehaviour
         if (RD_Characters.rand == 0)//AAA
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_A").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_A").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 1)//BBB
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_B").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_B").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 2)//CCC
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_C").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_C").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 3)//DDD
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_D").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_D").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 4)//EEE
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_E").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_E").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 5)//AAA
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_A").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_A").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 6)//BBB
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_B").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_B").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 7)//CCC
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_C").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_C").gameObject.GetComponent<AudioSource>().Play();
         }
 
         // _Score is static on eat_step_1, so burger and ice-cream steps share one total.
@@ -222,8 +213,7 @@ public class eat_step_2 : MonoBehaviour
     /// </summary>
     void AN_SAI()
     {
-        GameObject SHOUND = GameObject.Find("shound").transform.FindChild("sai_mon_an").gameObject;
-        SHOUND.GetComponent<AudioSource>().Play();
+        GameObject.Find("shound").transform.FindChild("sai_mon_an").gameObject.GetComponent<AudioSource>().Play();
         // Static flag raised while the sad face shows; MIENG_2 lowers it.
         RD_nhan_vat.eating = true;
         GameObject child = GameObject.Find("Nhan_Vat");
@@ -345,7 +335,6 @@ public class eat_step_2 : MonoBehaviour
     }
     void SUONG()
     {
-        GameObject SHOUND = GameObject.Find("shound").transform.FindChild("suong_B").gameObject;
-        SHOUND.GetComponent<AudioSource>().Play();
+        GameObject.Find("shound").transform.FindChild("suong_B").gameObject.GetComponent<AudioSource>().Play();
     }
 }

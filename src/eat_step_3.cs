@@ -266,8 +266,7 @@ public class eat_step_3 : MonoBehaviour
     /// </summary>
     void AN_SAI()
     {
-        GameObject SHOUND = GameObject.Find("shound").transform.FindChild("sai_mon_an").gameObject;
-        SHOUND.GetComponent<AudioSource>().Play();
+        GameObject.Find("shound").transform.FindChild("sai_mon_an").gameObject.GetComponent<AudioSource>().Play();
         GameObject child = GameObject.Find("Nhan_Vat");
         foreach (Transform t in child.transform)
         {
@@ -367,8 +366,7 @@ public class eat_step_3 : MonoBehaviour
         CC_Step_3.collider_controler("Cream_1");
         CC_Step_3.collider_controler("Cream_2");
         CC_Step_3.collider_controler("Cream_3");
-        GameObject SHOUND = GameObject.Find("shound").transform.FindChild("suong_C").gameObject;
-        SHOUND.GetComponent<AudioSource>().Play();
+        GameObject.Find("shound").transform.FindChild("suong_C").gameObject.GetComponent<AudioSource>().Play();
     }
 
     /// <summary>
@@ -380,50 +378,42 @@ public class eat_step_3 : MonoBehaviour
         if (RD_Characters.rand == 0)//AAA
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_A").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_A").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 1)//BBB
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_B").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_B").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 2)//CCC
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_C").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_C").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 3)//DDD
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_D").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_D").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 4)//EEE
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_E").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_E").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 5)//AAA
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_A").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_A").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 6)//BBB
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_B").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_B").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 7)//CCC
         {
 
-            GameObject SHOUND = GameObject.Find("shound").transform.FindChild("an_C").gameObject;
-            SHOUND.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_C").gameObject.GetComponent<AudioSource>().Play();
         }
     }
 }

@@ -56,23 +56,19 @@ public class eat_step_4 : MonoBehaviour
     {
         if (RD_Characters.rand == 0)
         {
-            GameObject an_A = GameObject.Find("shound").transform.FindChild("an_A").gameObject;
-            an_A.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_A").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 1)
         {
-            GameObject an_B = GameObject.Find("shound").transform.FindChild("an_B").gameObject;
-            an_B.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_B").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 2)
         {
-            GameObject an_C = GameObject.Find("shound").transform.FindChild("an_C").gameObject;
-            an_C.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_C").gameObject.GetComponent<AudioSource>().Play();
         }
         if (RD_Characters.rand == 3)
         {
-            GameObject an_D = GameObject.Find("shound").transform.FindChild("an_D").gameObject;
-            an_D.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("an_D").gameObject.GetComponent<AudioSource>().Play();
         }
         // The score is a static field on eat_step_1, so it is shared with the other steps.
         eat_step_1._Score += 1;
@@ -120,8 +116,7 @@ public class eat_step_4 : MonoBehaviour
     //mở cơ động vật và ăn sai thức ăn
     void AN_SAI()
     {
-        GameObject thuc_an_sai = GameObject.Find("shound").transform.FindChild("sai_mon_an").gameObject;
-        thuc_an_sai.GetComponent<AudioSource>().Play();
+        GameObject.Find("shound").transform.FindChild("sai_mon_an").gameObject.GetComponent<AudioSource>().Play();
         //hien thi khi an xong
         GameObject mieng_an = GameObject.Find("Nhan_Vat");
         foreach (Transform newchild in mieng_an.transform)
@@ -217,7 +212,6 @@ public class eat_step_4 : MonoBehaviour
     }
     void SUONG()
     {
-        GameObject Suong = GameObject.Find("shound").transform.FindChild("suong_A").gameObject;
-        Suong.GetComponent<AudioSource>().Play();
+        GameObject.Find("shound").transform.FindChild("suong_A").gameObject.GetComponent<AudioSource>().Play();
     }
 }

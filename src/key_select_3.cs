@@ -30,8 +30,7 @@ public class key_select_3 : MonoBehaviour {
 
     void OnMouseDown()
     {
-         GameObject goChild = GameObject.Find("shound").transform.FindChild("normal_button").gameObject;
-         goChild.GetComponent<AudioSource>().Play();
+         GameObject.Find("shound").transform.FindChild("normal_button").gameObject.GetComponent<AudioSource>().Play();
 
           if (this.name == "khoa_3")
         {

@@ -22,8 +22,7 @@ public class vc_khoai : MonoBehaviour {
         // The potato icon is hidden straight away; KHOAI_CHIN shows it again 3 s later.
         if (other.name == "icon_khoai_tay")
         {
-            GameObject goChild = GameObject.Find("shound").transform.FindChild("chien_khoai_tay").gameObject;
-            goChild.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("chien_khoai_tay").gameObject.GetComponent<AudioSource>().Play();
             CC_Step_4.icon_controler("khoai_tay_thia");
 		   CC_Step_4.icon_controler_false("icon_khoai_tay");
            
@@ -42,8 +41,7 @@ public class vc_khoai : MonoBehaviour {
         /// </summary>
         private void KHOAI_CHIN()
         {
-GameObject chay = GameObject.Find("shound").transform.FindChild("nuong_chin").gameObject;
-                chay.GetComponent<AudioSource>().Play();
+            GameObject.Find("shound").transform.FindChild("nuong_chin").gameObject.GetComponent<AudioSource>().Play();
             CC_Step_4.icon_controler_false("khoai_tay_thia");
             CC_Step_4.icon_controler("khoai_tay_thia_chin");
             // The potato's collider is turned off so it can't be fried a second time.

@@ -248,8 +248,7 @@ public class vc_muc_cream : MonoBehaviour {
 	/// </summary>
 	private void SHOUND()
 	{
-				GameObject SOUND = GameObject.Find("shound").transform.FindChild("muc_kem").gameObject;
-				SOUND.GetComponent<AudioSource>().Play();
+				GameObject.Find("shound").transform.FindChild("muc_kem").gameObject.GetComponent<AudioSource>().Play();
 	}
 	
 }// end class

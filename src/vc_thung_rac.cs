@@ -31,8 +31,7 @@ public class vc_thung_rac : MonoBehaviour {
 			
 			if (other.name == "Ly_1") 
 				{
-				GameObject SOUND = GameObject.Find("shound").transform.FindChild("thung_rac").gameObject;
-				SOUND.GetComponent<AudioSource>().Play();
+				GameObject.Find("shound").transform.FindChild("thung_rac").gameObject.GetComponent<AudioSource>().Play();
 				// An empty slot lets vc_muc_cream fill this cup again, since it only fills empty
 				// slots.
 				vc_cream_1.kem_1 = string.Empty;
@@ -46,8 +45,7 @@ public class vc_thung_rac : MonoBehaviour {
 				}
 			if (other.name == "Ly_2") 
 				{
-				GameObject SOUND = GameObject.Find("shound").transform.FindChild("thung_rac").gameObject;
-				SOUND.GetComponent<AudioSource>().Play();
+				GameObject.Find("shound").transform.FindChild("thung_rac").gameObject.GetComponent<AudioSource>().Play();
 				// Both slots are cleared so the cup can take two new scoops.
 				vc_cream_2_1.kem_1 = string.Empty;
 				vc_cream_2_1.kem_2 = string.Empty;
@@ -64,8 +62,7 @@ public class vc_thung_rac : MonoBehaviour {
 				}
 			if (other.name == "Ly_3") 
 				{
-				GameObject SOUND = GameObject.Find("shound").transform.FindChild("thung_rac").gameObject;
-				SOUND.GetComponent<AudioSource>().Play();
+				GameObject.Find("shound").transform.FindChild("thung_rac").gameObject.GetComponent<AudioSource>().Play();
 				// All three slots are cleared so the cup can take three new scoops.
 				vc_cream_3_1.kem_1 = string.Empty;
 				vc_cream_3_1.kem_2 = string.Empty;
@@ -87,8 +84,7 @@ public class vc_thung_rac : MonoBehaviour {
 		{
 			if(other.name == "DIA")
 			{
-				GameObject SOUND = GameObject.Find("shound").transform.FindChild("thung_rac").gameObject;
-				SOUND.GetComponent<AudioSource>().Play();
+				GameObject.Find("shound").transform.FindChild("thung_rac").gameObject.GetComponent<AudioSource>().Play();
 				
 				CC_Step_4.collider_controler("collider_hop");
 				// Static flags outlive scene objects, so each one is reset here explicitly.
