@@ -39,7 +39,6 @@ public class RD_Characters : MonoBehaviour {
 	}
 	private bool checkExit(int num)
 	{
-		bool exists = false ;
-		return exists;
+		return false;
 	}
 }

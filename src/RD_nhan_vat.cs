@@ -57,8 +57,7 @@ public class RD_nhan_vat : MonoBehaviour {
 	}
 	private bool checkExit(int num)
 	{
-		bool exists = false ;
-		return exists;
+		return false;
 	}
 
 	/// <summary>
@@ -67,8 +66,7 @@ public class RD_nhan_vat : MonoBehaviour {
 	/// </summary>
 	public void replaceIdleNhanVat(){
 		if(!eating){
-		int save = (int)times; 
-		if(save >=59){
+		if(times >=59){
 				
 				randomNhanVat();
 			}

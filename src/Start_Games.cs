@@ -27,8 +27,7 @@ public class Start_Games : MonoBehaviour {
 	void BANH_UP(){
 		CC_step_2.icon_controler ("icon_banh_up");
 		// Transform.FindChild also reaches inactive children, which GameObject.Find skips.
-		GameObject g =GameObject.Find("Dung_Cu").transform.FindChild("icon_banh_up").gameObject;
-		g.transform.localPosition = new Vector2 (-4.17F,2.77F);
+		GameObject.Find("Dung_Cu").transform.FindChild("icon_banh_up").localPosition = new Vector2 (-4.17F,2.77F);
 	}
 	void OnMouseDown(){
 		GameObject.Find("shound").transform.FindChild("normal_button").gameObject.GetComponent<AudioSource>().Play();

@@ -78,8 +78,7 @@ public class action_step_4 : MonoBehaviour {
 	void XONG(){
 		// icon_thia was hidden before, so it is reached through its parent rather than
 		// GameObject.Find.
-		GameObject g = GameObject.Find ("Dung_Cu").transform.FindChild ("icon_thia").gameObject;
-		g.SetActive (true);
+		GameObject.Find ("Dung_Cu").transform.FindChild ("icon_thia").gameObject.SetActive (true);
 		// Makes icon_khoai_tay clickable again once the animation ends.
 		CC_Step_4.collider_controler("icon_khoai_tay");
 		CC_Step_4.icon_controler ("khoai_tay_mau");

@@ -14,7 +14,6 @@ public class close_ads : MonoBehaviour {
 	
 	void OnMouseDown()
 	{
-		GameObject WWW =  GameObject.Find("www");
-		WWW.SetActive(false);
+		GameObject.Find("www").SetActive(false);
 	}
 }

@@ -332,8 +332,7 @@ public class collider_vc_nuong : MonoBehaviour
 	void BAT_COLLIDER()
 	{
 	numTime = 0;
-	GameObject alo = GameObject.Find("Collider_vc");
-	foreach (Transform child in alo.transform) {
+	foreach (Transform child in GameObject.Find("Collider_vc").transform) {
 			if(child == transform)
 				child.gameObject.GetComponent<Collider2D>().enabled = true;
 	}

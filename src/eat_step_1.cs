@@ -141,16 +141,14 @@ public class eat_step_1 : MonoBehaviour {
 			transform.parent.gameObject.GetComponent<collider_vc_nuong>().nguyenlieu1 = string.Empty ;
 			transform.parent.gameObject.GetComponent<collider_vc_nuong>().nguyenlieu2 = string.Empty ;
 			transform.parent.gameObject.GetComponent<collider_vc_nuong>().chin = false ;
-			var icon_song = GameObject.Find ("Icon_Song");
-			foreach (Transform item in icon_song.transform) {
+			foreach (Transform item in GameObject.Find ("Icon_Song").transform) {
 				item.gameObject.transform.localScale = new Vector3 (1, 1, 1);
 				// Applies to this object, not to item; it runs once per child of Icon_Song and
 				// also runs zero times when Icon_Song has no children.
 				transform.localScale = new Vector3 (1.01f, 1.01f, 1);
 			}
 
-			GameObject nv = GameObject.Find ("Nhan_Vat");
-			foreach (Transform item in nv.transform) {
+			foreach (Transform item in GameObject.Find ("Nhan_Vat").transform) {
 				foreach (Transform item_FChil in item.transform) {
 					if (item_FChil.tag == "mieng_an") {
 						item_FChil.gameObject.SetActive(false);
@@ -215,8 +213,7 @@ public class eat_step_1 : MonoBehaviour {
 		RD_nhan_vat.eating = true ;
 
 		//action an
-		GameObject nv = GameObject.Find ("Nhan_Vat");
-		foreach (Transform item in nv.transform) {
+		foreach (Transform item in GameObject.Find ("Nhan_Vat").transform) {
 			foreach (Transform item_FChil in item.transform) {
 				if (item_FChil.tag == "mieng_an") {
 					item_FChil.gameObject.SetActive(true);
@@ -252,8 +249,7 @@ public class eat_step_1 : MonoBehaviour {
 			Invoke ("LOAD_CHECK",1f);
 		}
 
-		GameObject nv = GameObject.Find ("Nhan_Vat");
-		foreach (Transform item in nv.transform) {
+		foreach (Transform item in GameObject.Find ("Nhan_Vat").transform) {
 			foreach (Transform item_FChil in item.transform) {
 				if (item_FChil.tag == "mieng_an") {
 					item_FChil.gameObject.SetActive(false);
@@ -266,8 +262,7 @@ public class eat_step_1 : MonoBehaviour {
 				}
 			}
 		}
-		GameObject icon_song = GameObject.Find ("Icon_Song");
-		foreach (Transform item in icon_song.transform) {
+		foreach (Transform item in GameObject.Find ("Icon_Song").transform) {
 			item.gameObject.transform.localScale = new Vector3 (1, 1, 1);
 			transform.localScale = new Vector3 (1.01f, 1.01f, 1);
 		}
@@ -305,8 +300,7 @@ public class eat_step_1 : MonoBehaviour {
 		RD_nhan_vat.eating = true ;
 		
 		//action an
-		GameObject nv = GameObject.Find ("Nhan_Vat");
-		foreach (Transform item in nv.transform) {
+		foreach (Transform item in GameObject.Find ("Nhan_Vat").transform) {
 			foreach (Transform item_FChil in item.transform) {
 				if (item_FChil.tag == "mieng_vui") {
 					item_FChil.gameObject.SetActive(false);
@@ -325,8 +319,7 @@ public class eat_step_1 : MonoBehaviour {
 	void MIENG_2(){
 		RD_nhan_vat.eating = false ;
 		
-		GameObject nv = GameObject.Find ("Nhan_Vat");
-		foreach (Transform item in nv.transform) {
+		foreach (Transform item in GameObject.Find ("Nhan_Vat").transform) {
 			foreach (Transform item_FChil in item.transform) {
 				if (item_FChil.tag == "mieng_an") {
 					item_FChil.gameObject.SetActive(false);

@@ -73,9 +73,8 @@ public class eat_step_2 : MonoBehaviour
         else if (other.name == "icon_thung_rac")
         {
             GameObject.Find("shound").transform.FindChild("thung_rac").gameObject.GetComponent<AudioSource>().Play();
-            GameObject child = GameObject.Find("Banh_HT");
             // Hides every child of Banh_HT, the stacked burger, before its flags are cleared.
-            foreach (Transform t in child.transform)
+            foreach (Transform t in GameObject.Find("Banh_HT").transform)
             {
                 t.gameObject.SetActive(false);
             }
@@ -98,10 +97,9 @@ public class eat_step_2 : MonoBehaviour
             CC_Step_2.icon_controler_false("icon_banh_up");
             CC_Step_2.icon_controler("icon_banh");
 
-            GameObject iconBANH = GameObject.Find("Dung_Cu").transform.FindChild("icon_banh").gameObject;
             // Puts the bun icon back at its fixed start position, since it may have been dragged
             // away.
-            iconBANH.transform.localPosition = new Vector2(-4.17f, 2.77f);
+            GameObject.Find("Dung_Cu").transform.FindChild("icon_banh").localPosition = new Vector2(-4.17f, 2.77f);
             CC_Step_2.icon_controler("icon_xa_lach");
             CC_Step_2.icon_controler("icon_dau");
             CC_Step_2.icon_controler("icon_ca_chua");
@@ -179,13 +177,11 @@ public class eat_step_2 : MonoBehaviour
         check_thuc_an++;
         // The served burger disappears at once, while its flags stay set until MIENG_1 runs two
         // seconds later.
-        GameObject child = GameObject.Find("Banh_HT");
-        foreach (Transform t in child.transform)
+        foreach (Transform t in GameObject.Find("Banh_HT").transform)
         {
             t.gameObject.SetActive(false);
         }
-        GameObject child1 = GameObject.Find("Nhan_Vat");
-        foreach (Transform t in child1.transform)
+        foreach (Transform t in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform t1 in t.transform)
             {
@@ -216,8 +212,7 @@ public class eat_step_2 : MonoBehaviour
         GameObject.Find("shound").transform.FindChild("sai_mon_an").gameObject.GetComponent<AudioSource>().Play();
         // Static flag raised while the sad face shows; MIENG_2 lowers it.
         RD_nhan_vat.eating = true;
-        GameObject child = GameObject.Find("Nhan_Vat");
-        foreach (Transform t in child.transform)
+        foreach (Transform t in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform t1 in t.transform)
             {
@@ -244,8 +239,7 @@ public class eat_step_2 : MonoBehaviour
     /// </summary>
     void MIENG_1()
     {
-        GameObject child1 = GameObject.Find("Nhan_Vat");
-        foreach (Transform t in child1.transform)
+        foreach (Transform t in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform t1 in t.transform)
             {
@@ -308,8 +302,7 @@ public class eat_step_2 : MonoBehaviour
     void MIENG_2()
     {
         RD_nhan_vat.eating = false;
-        GameObject child1 = GameObject.Find("Nhan_Vat");
-        foreach (Transform t in child1.transform)
+        foreach (Transform t in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform t1 in t.transform)
             {

@@ -152,8 +152,7 @@ public class eat_step_3 : MonoBehaviour
     {
         check_thuc_an++;
         eat_step_1._Score++;
-        GameObject child = GameObject.Find("Nhan_Vat");
-        foreach (Transform t in child.transform)
+        foreach (Transform t in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform t1 in t.transform)
             {
@@ -191,8 +190,7 @@ public class eat_step_3 : MonoBehaviour
     {
         check_thuc_an++;
         eat_step_1._Score++;
-        GameObject child = GameObject.Find("Nhan_Vat");
-        foreach (Transform t in child.transform)
+        foreach (Transform t in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform t1 in t.transform)
             {
@@ -229,8 +227,7 @@ public class eat_step_3 : MonoBehaviour
     {
         check_thuc_an++;
         eat_step_1._Score++;
-        GameObject child = GameObject.Find("Nhan_Vat");
-        foreach (Transform t in child.transform)
+        foreach (Transform t in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform t1 in t.transform)
             {
@@ -267,8 +264,7 @@ public class eat_step_3 : MonoBehaviour
     void AN_SAI()
     {
         GameObject.Find("shound").transform.FindChild("sai_mon_an").gameObject.GetComponent<AudioSource>().Play();
-        GameObject child = GameObject.Find("Nhan_Vat");
-        foreach (Transform t in child.transform)
+        foreach (Transform t in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform t1 in t.transform)
             {
@@ -295,8 +291,7 @@ public class eat_step_3 : MonoBehaviour
     /// </summary>
     void MIENG_1()
     {
-        GameObject child1 = GameObject.Find("Nhan_Vat");
-        foreach (Transform t in child1.transform)
+        foreach (Transform t in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform t1 in t.transform)
             {
@@ -328,8 +323,7 @@ public class eat_step_3 : MonoBehaviour
     }
     void MIENG_2()
     {
-        GameObject child1 = GameObject.Find("Nhan_Vat");
-        foreach (Transform t in child1.transform)
+        foreach (Transform t in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform t1 in t.transform)
             {

@@ -74,10 +74,9 @@ public class eat_step_4 : MonoBehaviour
         eat_step_1._Score += 1;
         CC_Step_4.collider_controler("collider_hop");
         //hien thi khi an xong
-        GameObject mieng_an = GameObject.Find("Nhan_Vat");
         // Only grandchildren of Nhan_Vat are checked, so a mouth must sit two levels down and
         // carry the right tag.
-        foreach (Transform newchild in mieng_an.transform)
+        foreach (Transform newchild in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform newchild1 in newchild.transform)
             {
@@ -118,8 +117,7 @@ public class eat_step_4 : MonoBehaviour
     {
         GameObject.Find("shound").transform.FindChild("sai_mon_an").gameObject.GetComponent<AudioSource>().Play();
         //hien thi khi an xong
-        GameObject mieng_an = GameObject.Find("Nhan_Vat");
-        foreach (Transform newchild in mieng_an.transform)
+        foreach (Transform newchild in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform newchild1 in newchild.transform)
             {
@@ -148,8 +146,7 @@ public class eat_step_4 : MonoBehaviour
     //-----------------------------------------------------------
     void MIENG_1()
     {
-        GameObject mieng_an = GameObject.Find("Nhan_Vat");
-        foreach (Transform newchild in mieng_an.transform)
+        foreach (Transform newchild in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform newchild1 in newchild.transform)
             {
@@ -186,8 +183,7 @@ public class eat_step_4 : MonoBehaviour
     void MIENG_2()
     {
 
-        GameObject mieng_an = GameObject.Find("Nhan_Vat");
-        foreach (Transform newchild in mieng_an.transform)
+        foreach (Transform newchild in GameObject.Find("Nhan_Vat").transform)
         {
             foreach (Transform newchild1 in newchild.transform)
             {

@@ -154,34 +154,22 @@ public class vc_buger : MonoBehaviour {
 
         // These are local positions under "Nguyen_Lieu"; they must match the tray layout in the
         // scene.
-        GameObject tuong_ot = GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_tuong_ot").gameObject;
-        tuong_ot.transform.localPosition = new Vector2(3.98f, 2.46f);
-        GameObject tuong_vang = GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_tuong_vang").gameObject;
-        tuong_vang.transform.localPosition = new Vector2(4.53f, 3.29f);
-        GameObject tuong_ca_chua = GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_tuong_ca_chua").gameObject;
-        tuong_ca_chua.transform.localPosition = new Vector2(3.26f, 3.21f);
+        GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_tuong_ot").localPosition = new Vector2(3.98f, 2.46f);
+        GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_tuong_vang").localPosition = new Vector2(4.53f, 3.29f);
+        GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_tuong_ca_chua").localPosition = new Vector2(3.26f, 3.21f);
 
-        GameObject dau = GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_dau").gameObject;
-        dau.transform.localPosition = new Vector2(-2.3f, 0.83f);
-        GameObject xa_lach = GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_xa_lach").gameObject;
-        xa_lach.transform.localPosition = new Vector2(1.67f, 0.82f);
-        GameObject ca_chua = GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_ca_chua").gameObject;
-        ca_chua.transform.localPosition = new Vector2(-0.28f, 0.86f);
-        GameObject thit_bam = GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_thit_bam").gameObject;
-        thit_bam.transform.localPosition = new Vector2(3.76f, 0.82f);
-        GameObject hanh = GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_hanh").gameObject;
-        hanh.transform.localPosition = new Vector2(-2.54f, -0.11f);
-        GameObject trung = GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_trung").gameObject;
-        trung.transform.localPosition = new Vector2(-0.42f, -0.11f);
-        GameObject xuc_xich = GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_xuc_xich").gameObject;
-        xuc_xich.transform.localPosition = new Vector2(1.83f, -0.13f);
-        GameObject thit_heo = GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_heo").gameObject;
-        thit_heo.transform.localPosition = new Vector2(4.13f, -0.13f);
+        GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_dau").localPosition = new Vector2(-2.3f, 0.83f);
+        GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_xa_lach").localPosition = new Vector2(1.67f, 0.82f);
+        GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_ca_chua").localPosition = new Vector2(-0.28f, 0.86f);
+        GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_thit_bam").localPosition = new Vector2(3.76f, 0.82f);
+        GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_hanh").localPosition = new Vector2(-2.54f, -0.11f);
+        GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_trung").localPosition = new Vector2(-0.42f, -0.11f);
+        GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_xuc_xich").localPosition = new Vector2(1.83f, -0.13f);
+        GameObject.Find("Nguyen_Lieu").transform.FindChild("icon_heo").localPosition = new Vector2(4.13f, -0.13f);
 
         // The top bun is under "Dung_Cu" and named "icon_banh", but the trigger expects
         // "icon_banh_up".
-        GameObject banh_up = GameObject.Find("Dung_Cu").transform.FindChild("icon_banh").gameObject;
-        banh_up.transform.localPosition = new Vector2(-4.17f, 2.77f);
+        GameObject.Find("Dung_Cu").transform.FindChild("icon_banh").localPosition = new Vector2(-4.17f, 2.77f);
 
     }
 }

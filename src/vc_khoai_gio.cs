@@ -57,7 +57,6 @@ public class vc_khoai_gio : MonoBehaviour {
     /// </summary>
     private void KHOAI()
     {
-        GameObject khoai_tay = GameObject.Find("Dung_Cu").transform.FindChild("khoai_tay_mau").gameObject;
-        khoai_tay.transform.localPosition = new Vector2(2.86f, 2.76f);
+        GameObject.Find("Dung_Cu").transform.FindChild("khoai_tay_mau").localPosition = new Vector2(2.86f, 2.76f);
     }
 }
